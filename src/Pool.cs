@@ -1,0 +1,6 @@
+namespace Solrofen.Utils
+{
+    public class Pool
+    {
+    }
+}

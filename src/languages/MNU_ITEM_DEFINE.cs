@@ -1,0 +1,7 @@
+namespace Solrofen.Utils.languages
+{
+    class MNU_ITEM_DEFINE 
+    {
+        
+    }
+}
