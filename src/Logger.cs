@@ -2,6 +2,8 @@
  * Formats log lines by level, prefixing each with a tag such as " [I] " and passing it to Write.
  * Debug lines are passed on only when Config.FullLogs is set.
  */
+using System;
+using System.IO;
 using System.Reflection;
 
 namespace Solrofen.Utils
@@ -66,12 +68,29 @@ namespace Solrofen.Utils
             this.Error(m.DeclaringType?.ToString() + "." + m.Name + "() >> " + txt);
         }
 
+        /// <summary>
+        /// Appends the line, stamped with the date and time, to the log file.
+        /// </summary>
         protected void Write(string txt)
         {
+            lock (_lock)
+            {
+                SimpleFile.Append(_path, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + txt + Environment.NewLine);
+            }
         }
 
+        /// <summary>
+        /// Moves the current file aside under a time-stamped name; later lines start a new file.
+        /// </summary>
         public void Switch2NewFile()
         {
+            lock (_lock)
+            {
+                if (File.Exists(_path))
+                {
+                    File.Move(_path, _path + "." + DateTime.Now.ToString("yyyyMMddHHmmss"));
+                }
+            }
         }
     }
 }

@@ -5,7 +5,7 @@ namespace Solrofen.Utils
 {
     public class Menu
     {
-        const int MENU_MAX = 0;
+        const int MENU_MAX = 15;
         private List<MenuItem>[] menu = new List<MenuItem>[MENU_MAX];
         public enum Row : int
         {
@@ -69,7 +69,14 @@ namespace Solrofen.Utils
             {
                 throw new Exception("Menu Rows Out Of Restrict.MENU_MAX:" + MENU_MAX.ToString());
             }
-            return false;
+            if (r == Row.None)
+            {
+                PlusNowRow();
+                r = _nowmax;
+            }
+            menu[(int)r].Add(item);
+            item.Set(MenuItem.ROW, ((int)r).ToString());
+            return true;
         }
         public bool Add(MenuItem item, int row)
         {
