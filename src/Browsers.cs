@@ -177,12 +177,13 @@ namespace Solrofen.Utils {
         }
         //用指定浏览器打开home页面
         public static void OpenHomePage(string url) {
+            // The home page address is a full one (Handler.GetPCHomeURL), so it is used unchanged.
             if(Name == Brand.Chrome) {
-                OpenNewChrome(url, true);
+                OpenNewChrome(url, true, true);
                 return;
             }
             if(Name == Brand.Edge) {
-                OpenNewEdge(url, true);
+                OpenNewEdge(url, true, true);
                 return;
             }
         }
