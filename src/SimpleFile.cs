@@ -18,7 +18,7 @@ namespace Solrofen.Utils
         {
             try
             {
-                TouchParentDirectory(Directory.GetParent(path).FullName);
+                TouchParentDirectory(path);
                 File.WriteAllText(path, data, Encoding.UTF8);
                 return true;
             }
@@ -37,7 +37,7 @@ namespace Solrofen.Utils
         {
             try
             {
-                TouchParentDirectory(Directory.GetParent(path).FullName);
+                TouchParentDirectory(path);
                 File.AppendAllText(path, data, Encoding.UTF8);
                 return true;
             }

@@ -248,15 +248,16 @@ namespace Solrofen.Utils.Types
             ret = ret.Replace("/", @"\").Replace(@"\\", @"\");
             if (File.Exists(ret) && IsInsideFolder(root, ret))
             {
-                return ret;
+                // The full form, so that Bitmap opens it where backslashes are not separators.
+                return Path.GetFullPath(ret);
             }
             return string.Empty;
         }
         private static bool IsInsideFolder(string root, string path)
         {
-            if (!root.EndsWith(@"\"))
+            if (!root.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                root += @"\";
+                root += Path.DirectorySeparatorChar;
             }
             string full = Path.GetFullPath(path);
             return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading;
 using Solrofen.Utils;
 using Solrofen.WebServer;
@@ -34,6 +35,30 @@ public class ServerTests : IDisposable
         Assert.StartsWith("HTTP/1.1 403 Forbidden", Loopback.Get(_port, "/www/none.png"));
         // In Defines' table, but the program holds no such script.
         Assert.StartsWith("HTTP/1.1 403 Forbidden", Loopback.Get(_port, "/js/konva.min.js"));
+    }
+
+    [Fact]
+    public void FilesUnderWwwAreServedByExtensionAndOnlyThere()
+    {
+        string www = Path.Combine(Host.APPFOLDER, "www");
+        Directory.CreateDirectory(Path.Combine(www, "sub"));
+        File.WriteAllText(Path.Combine(www, "sub", "page.html"), "<p>from www</p>");
+        File.WriteAllText(Path.Combine(www, "notes.txt"), "not listed");
+        File.WriteAllText(Path.Combine(Host.APPFOLDER, "outside.html"), "<p>outside</p>");
+        try
+        {
+            string answer = Loopback.Get(_port, "/sub/page.html");
+            Assert.StartsWith("HTTP/1.1 200 OK", answer);
+            Assert.Contains("Content-Type: text/html;", answer);
+            Assert.Contains("<p>from www</p>", answer);
+            Assert.StartsWith("HTTP/1.1 403 Forbidden", Loopback.Get(_port, "/notes.txt"));
+            Assert.DoesNotContain("outside", Loopback.Get(_port, "/../outside.html"));
+        }
+        finally
+        {
+            Directory.Delete(www, true);
+            File.Delete(Path.Combine(Host.APPFOLDER, "outside.html"));
+        }
     }
 
     [Theory]
