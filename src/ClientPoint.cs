@@ -127,7 +127,7 @@ namespace Solrofen.Utils
             else if (agent.Contains("Trident") || agent.Contains("MSIE")) this.Browser = Browsers.Brand.IE;
         }
 
-        public string GetHeader(string name)
+        private string GetHeader(string name)
         {
             return this.Headers.ContainsKey(name) ? this.Headers[name] : "";
         }

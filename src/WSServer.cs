@@ -194,12 +194,13 @@ namespace Solrofen.Utils
                     }
                     return;
                 }
-                string page = _main.IsGoodURL(url, cp.Paramter) ? Resources.ResourceManager.GetString(_main.GetHTMLByURL(url)) : null;
+                string name = _main.GetHTMLByURL(url);
+                string page = _main.IsGoodURL(url, cp.Paramter) ? Resources.ResourceManager.GetString(name) : null;
                 if (page != null)
                 {
                     Dictionary<string, string> replace = new Dictionary<string, string>();
                     _main.AddReplacesEx(replace, url);
-                    HttpResource.TransferWithReplace(client, _main.GetHTMLByURL(url), replace, page);
+                    HttpResource.TransferWithReplace(client, name, replace, page);
                 }
                 else if (Array.IndexOf(RESOURCE_FILES, url.ToLower()) >= 0)
                 {
