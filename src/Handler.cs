@@ -7,6 +7,7 @@
  * others, removes it and updates the WSServer player or monitor count. The broadcast, lookup and
  * clipboard checks all read the same Clients dictionary.
  */
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
 using System;
@@ -41,7 +42,7 @@ namespace Solrofen.Utils
         /// <summary>
         /// Keyed by ClientPoint.Sid; Add throws on a duplicate Sid.
         /// </summary>
-        protected Dictionary<string, ClientPoint> Clients = new Dictionary<string, ClientPoint>();
+        protected IDictionary<string, ClientPoint> Clients = new ConcurrentDictionary<string, ClientPoint>();
         protected Dictionary<string, string> KeyPool = new Dictionary<string, string>();
         private string _securitykey = "";
 
@@ -126,9 +127,8 @@ namespace Solrofen.Utils
 
         public virtual void Clear()
         {
-            foreach (string key in this.Clients.Keys)
+            foreach (ClientPoint client in this.Clients.Values)
             {
-                ClientPoint client = this.Clients[key];
                 client.Close();
             }
             this.Clients.Clear();
@@ -287,9 +287,8 @@ namespace Solrofen.Utils
             Messages message = new Messages("Service Is Down", "", Messages.MessageLevel.Information);
             message.TitleText = "Good Bye";
 
-            foreach (string key in this.Clients.Keys)
+            foreach (ClientPoint p in this.Clients.Values)
             {
-                ClientPoint p = this.Clients[key];
                 try
                 {
                     p.Send("#SMG#:::" + message.ToMessageString(), ClientPoint.PlayerType.Self);
@@ -297,9 +296,8 @@ namespace Solrofen.Utils
                 catch { }
             }
             Thread.Sleep(500);
-            foreach (string key in this.Clients.Keys)
+            foreach (ClientPoint p in this.Clients.Values)
             {
-                ClientPoint p = this.Clients[key];
                 try
                 {
                     p.Send("#SSD#:::", ClientPoint.PlayerType.All);
@@ -309,9 +307,8 @@ namespace Solrofen.Utils
             }
             Thread.Sleep(500);
 
-            foreach (string key in this.Clients.Keys)
+            foreach (ClientPoint p in this.Clients.Values)
             {
-                ClientPoint p = this.Clients[key];
                 try
                 {
                     p.Client.Close();

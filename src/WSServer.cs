@@ -215,7 +215,7 @@ namespace Solrofen.Utils
                     new Types.TransferFile().Error403(client, Resources.s_403_html);
                 }
             }
-            catch (Exception ex)
+            catch (Exception ex) when (!(ex is ThreadAbortException))
             {
                 Log.Error("request failed: " + ex.Message);
             }

@@ -90,6 +90,7 @@ static class Loopback
     public static byte[] ReadFrame(Stream s, out int first)
     {
         first = s.ReadByte();
+        if (first < 0) return new byte[0];
         int length = s.ReadByte();
         if (length == 126)
         {
@@ -160,6 +161,15 @@ class WebSocketPeer : IDisposable
             string text = Loopback.ReadText(_tcp.GetStream());
             if (text.StartsWith(command)) return text;
         }
+    }
+
+    /// <summary>
+    /// Returns when the server has closed the connection; frames before that are passed over.
+    /// </summary>
+    public void WaitClosed()
+    {
+        int first;
+        do Loopback.ReadFrame(_tcp.GetStream(), out first); while (first >= 0);
     }
 
     public void Dispose()

@@ -129,10 +129,20 @@ public class ServerTests : IDisposable
             Assert.Equal(0, WSServer.PCount);
             Assert.Equal(1, WSServer.MCount);
 
-            _stopped = true;
-            WSServer.Stop();
-            Assert.Contains("#;#ttt#:#Good Bye#;#mgt#:#Service Is Down#;#", home.Receive("#SMG#"));
-            Assert.Equal("#SSD#:::", home.Receive("#SSD#"));
+            using (WebSocketPeer again = new WebSocketPeer(_port, "/client?" + key))
+            {
+                again.Receive("#SCH#");
+                long logged = new FileInfo(Loopback.LogFile).Length;
+                _stopped = true;
+                WSServer.Stop();
+                foreach (WebSocketPeer peer in new[] { home, again })
+                {
+                    Assert.Contains("#;#ttt#:#Good Bye#;#mgt#:#Service Is Down#;#", peer.Receive("#SMG#"));
+                    Assert.Equal("#SSD#:::", peer.Receive("#SSD#"));
+                    peer.WaitClosed();
+                }
+                Assert.DoesNotContain("server stop:", File.ReadAllText(Loopback.LogFile).Substring((int)logged));
+            }
         }
     }
 }

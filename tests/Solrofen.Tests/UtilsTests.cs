@@ -144,6 +144,8 @@ public class UtilsTests
         Assert.True(handler.IsGoodClipboardLoad("", Loopback.Point(Loopback.Head("/c?sid=p1&clr&cpk=" + cpk), out peer)));
         Assert.NotEqual(cpk, phone.ClipboardGUID);
 
-        Assert.Matches(@"^ ・Player0:127\.0\.0\.1<BR>   - start at \d\d:\d\d:\d\d on PC\|Unknow by Unknow<BR><BR> ・Monitor0:", handler.ClientsToString());
+        string list = handler.ClientsToString();
+        Assert.Matches(@"^( ・(Player0|Monitor0):127\.0\.0\.1<BR>   - start at \d\d:\d\d:\d\d on PC\|Unknow by Unknow<BR><BR>){2}$", list);
+        Assert.Contains(" ・Player0:", list);
     }
 }
