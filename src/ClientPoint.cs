@@ -13,6 +13,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
+using System.Threading;
 using Solrofen.Utils.Menus;
 
 namespace Solrofen.Utils
@@ -169,7 +170,8 @@ namespace Solrofen.Utils
             }
             catch (Exception ex)
             {
-                WSServer.Log.Debug("web socket read ended (" + this.IP + "): " + ex.Message);
+                if ((Thread.CurrentThread.ThreadState & ThreadState.AbortRequested) == 0)
+                    WSServer.Log.Debug("web socket read ended (" + this.IP + "): " + ex.Message);
             }
             this.Parent.OnClientDisconnected(this);
         }

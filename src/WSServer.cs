@@ -215,9 +215,10 @@ namespace Solrofen.Utils
                     new Types.TransferFile().Error403(client, Resources.s_403_html);
                 }
             }
-            catch (Exception ex) when (!(ex is ThreadAbortException))
+            catch (Exception ex)
             {
-                Log.Error("request failed: " + ex.Message);
+                if ((Thread.CurrentThread.ThreadState & ThreadState.AbortRequested) == 0)
+                    Log.Error("request failed: " + ex.Message);
             }
             client.Close();
         }
