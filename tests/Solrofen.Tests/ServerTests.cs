@@ -132,7 +132,7 @@ public class ServerTests : IDisposable
             using (WebSocketPeer again = new WebSocketPeer(_port, "/client?" + key))
             {
                 again.Receive("#SCH#");
-                long logged = new FileInfo(Loopback.LogFile).Length;
+                string logged = File.ReadAllText(Loopback.LogFile);
                 _stopped = true;
                 WSServer.Stop();
                 foreach (WebSocketPeer peer in new[] { home, again })
@@ -141,7 +141,7 @@ public class ServerTests : IDisposable
                     Assert.Equal("#SSD#:::", peer.Receive("#SSD#"));
                     peer.WaitClosed();
                 }
-                Assert.DoesNotContain("server stop:", File.ReadAllText(Loopback.LogFile).Substring((int)logged));
+                Assert.DoesNotContain("server stop:", File.ReadAllText(Loopback.LogFile).Substring(logged.Length));
             }
         }
     }
