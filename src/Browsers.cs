@@ -108,6 +108,9 @@ namespace Solrofen.Utils {
                 if(ishomeqr) {
                     _homepage = pr;
                 }
+                else {
+                    pr.Dispose();
+                }
             }
             catch {
             }
@@ -145,6 +148,9 @@ namespace Solrofen.Utils {
                 pr.Start();
                 if(ishomeqr) {
                     _homepage = pr;
+                }
+                else {
+                    pr.Dispose();
                 }
             }
             catch(Exception) {

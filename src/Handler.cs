@@ -266,10 +266,9 @@ namespace Solrofen.Utils
         public virtual void OnClientConnected(ClientPoint client)
         {
             WSServer.Log.Info("web socket connection start (" + client.IP + ")");
-            foreach (string key in this.Clients.Keys)
+            foreach (ClientPoint p in this.Clients.Values)
             {
-                ClientPoint p = this.Clients[key];
-                if (key == client.Sid)
+                if (p.Sid == client.Sid)
                 {
                     p.Send("#SCH#:::", ClientPoint.PlayerType.Self);
                     break;
@@ -394,16 +393,15 @@ namespace Solrofen.Utils
                 sid = client.Paramter["sid"];
             }
 
-            foreach (string key in this.Clients.Keys)
+            foreach (ClientPoint p in this.Clients.Values)
             {
-                ClientPoint p = this.Clients[key];
                 if (p.Sid == sid && p.ClipboardGUID == cpk && p.IP == client.IP)
                 {
                     // With the clr parameter, the matched client's stored clipboard key is
                     // replaced.
                     if (client.Paramter.ContainsKey("clr"))
                     {
-                        p.ClipboardGUID = (new Guid()).ToString();
+                        p.ClipboardGUID = Guid.NewGuid().ToString();
                     }
                     return true;
                 }
@@ -418,9 +416,8 @@ namespace Solrofen.Utils
         public string ClientsToString()
         {
             string dtl = "";
-            foreach (string key in this.Clients.Keys)
+            foreach (ClientPoint p in this.Clients.Values)
             {
-                ClientPoint p = this.Clients[key];
                 dtl += " ・" + p.PlayerString + ":" + p.IP + "<BR>" + (string.IsNullOrEmpty(p.Name)?"":"   - name:" + p.Name + "<BR>")
                     + "   - start at " + p.ConnectStart.ToString("hh:mm:ss") + " on " + p.Device.ToString() + "|" + p.OS.ToString() + " by " + p.Browser.ToString() + "<BR><BR>";
             }
@@ -433,11 +430,11 @@ namespace Solrofen.Utils
         /// </summary>
         public ClientPoint GetPlayer(ClientPoint.PlayerType p, string sid)
         {
-            foreach (string key in this.Clients.Keys)
+            foreach (ClientPoint c in this.Clients.Values)
             {
-                if (this.Clients[key].Player == p && this.Clients[key].Sid != sid)
+                if (c.Player == p && c.Sid != sid)
                 {
-                    return this.Clients[key];
+                    return c;
                 }
             }
             return null;

@@ -17,6 +17,7 @@ using Solrofen.Utils;
 using Solrofen;
 using System.Security.Cryptography;
 using System.Reflection;
+using System.Threading.Tasks;
 
 namespace Solrofen.Utils
 {
@@ -24,8 +25,9 @@ namespace Solrofen.Utils
     {
         /// <summary>
         /// The first IPv4 address of this machine according to DNS; IPv6 entries are skipped.
+        /// Null when the machine has none.
         /// </summary>
-        public static readonly string IP = Dns.GetHostEntry("").AddressList.FirstOrDefault(ip => ip.AddressFamily == AddressFamily.InterNetwork).ToString();
+        public static readonly string IP = Dns.GetHostEntry("").AddressList.FirstOrDefault(ip => ip.AddressFamily == AddressFamily.InterNetwork)?.ToString();
         public static readonly string NAME = Dns.GetHostName();
         /// <summary>
         /// The folder that contains the running assembly.
@@ -89,6 +91,9 @@ namespace Solrofen.Utils
                     process.StartInfo.WindowStyle = ProcessWindowStyle.Maximized;
                 }
                 process.Start();
+                // Both pipes are read from the start, so a child with much output never blocks.
+                Task<string> output = process.StandardOutput.ReadToEndAsync();
+                Task<string> error = process.StandardError.ReadToEndAsync();
 
                 if (wait)
                 {
@@ -96,11 +101,11 @@ namespace Solrofen.Utils
                     rcode = process.ExitCode;
                     if (rcode != 0)
                     {
-                        message = process.StandardError.ReadToEnd();
+                        message = error.Result;
                     }
                     else
                     {
-                        message = process.StandardOutput.ReadToEnd();
+                        message = output.Result;
                     }
                 }
                 else
@@ -162,7 +167,10 @@ namespace Solrofen.Utils
         {
             if(File.Exists(path))
             {
-                return System.Drawing.Icon.ExtractAssociatedIcon(path).ToBitmap();
+                using (System.Drawing.Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(path))
+                {
+                    return icon.ToBitmap();
+                }
             }
             return null;
         }

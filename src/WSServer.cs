@@ -206,7 +206,7 @@ namespace Solrofen.Utils
                 {
                     HttpResource.TransferFile(client, Resources.ResourceManager.GetObject(Path.GetFileName(url)), HttpResource.GetObjectType(url));
                 }
-                else if (HttpResource.InHttpList(url) && File.Exists(Host.APPFOLDER + @"\www" + url))
+                else if (HttpResource.InHttpList(url) && Types.TransferFile.GetRealPath(url) != string.Empty)
                 {
                     HttpResource.TransferFile(client, url);
                 }

@@ -37,8 +37,10 @@ namespace Solrofen.Utils.Types
         {
             ICO png = new ICO();
             Icon inc = (Icon)data;
-            Bitmap bmp = inc.ToBitmap();
-            png.TransferImage(client, bmp, ICO.CONTENT_TYPE);
+            using (Bitmap bmp = inc.ToBitmap())
+            {
+                png.TransferImage(client, bmp, ICO.CONTENT_TYPE);
+            }
         }
     }
 }

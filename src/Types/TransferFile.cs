@@ -14,6 +14,11 @@ namespace Solrofen.Utils.Types
         {
             string f = GetRealPath(file);
 
+            if (!File.Exists(f))
+            {
+                return;
+            }
+
             using (NetworkStream ns = client.GetStream())
             {
                 StreamReader sr = new StreamReader(ns);
@@ -26,10 +31,11 @@ namespace Solrofen.Utils.Types
                     sw.WriteLine(contents);
                     //HTTP Response Headerの終わりを示すために空行を送る。
                     sw.WriteLine();
-                    FileStream fs = File.Open(f, FileMode.Open, FileAccess.Read, FileShare.Read);
-                    fs.CopyTo(ns);
-                    ns.Flush();
-                    fs.Dispose();
+                    using (FileStream fs = File.Open(f, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    {
+                        fs.CopyTo(ns);
+                        ns.Flush();
+                    }
                 }
             }
         }
@@ -37,7 +43,10 @@ namespace Solrofen.Utils.Types
         {
             string f = GetRealPath(file);
             string r = "";
-            SimpleFile.ReadAllText(f, ref r);
+            if (!SimpleFile.ReadAllText(f, ref r))
+            {
+                return;
+            }
 
             if (replace != null)
             {
@@ -137,15 +146,16 @@ namespace Solrofen.Utils.Types
                 using (sw)
                 {
                     //HTTP Response Headerを送る
-                    Bitmap bmp = new Bitmap(f);
-                    byte[] ar = ImageToByte(bmp);
-                    sw.WriteLine("HTTP/1.1 200 OK");
-                    sw.WriteLine(contents);
-                    //HTTP Response Headerの終わりを示すために空行を送る。
-                    sw.WriteLine();
-                    ns.Write(ar, 0, ar.Length);
-                    ns.Flush();
-                    bmp.Dispose();
+                    using (Bitmap bmp = new Bitmap(f))
+                    {
+                        byte[] ar = ImageToByte(bmp);
+                        sw.WriteLine("HTTP/1.1 200 OK");
+                        sw.WriteLine(contents);
+                        //HTTP Response Headerの終わりを示すために空行を送る。
+                        sw.WriteLine();
+                        ns.Write(ar, 0, ar.Length);
+                        ns.Flush();
+                    }
                 }
             }
         }
@@ -237,7 +247,7 @@ namespace Solrofen.Utils.Types
                 }
             }
         }
-        static string GetRealPath(string file)
+        internal static string GetRealPath(string file)
         {
             string root = Path.GetFullPath(Host.APPFOLDER + @"\www\");
             if (File.Exists(file) && IsInsideFolder(root, file))

@@ -52,7 +52,7 @@ public class ServerTests : IDisposable
             Assert.Contains("Content-Type: text/html;", answer);
             Assert.Contains("<p>from www</p>", answer);
             Assert.StartsWith("HTTP/1.1 403 Forbidden", Loopback.Get(_port, "/notes.txt"));
-            Assert.DoesNotContain("outside", Loopback.Get(_port, "/../outside.html"));
+            Assert.StartsWith("HTTP/1.1 403 Forbidden", Loopback.Get(_port, "/../outside.html"));
         }
         finally
         {

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Threading;
 using Solrofen.Utils;
 using Solrofen.Utils.languages;
 using Xunit;
@@ -91,6 +92,16 @@ public class UtilsTests
         Host.RunCMD("/bin/sh", "-c \"echo out; echo err >&2; exit 3\"", true, true, ref message, ref rcode);
         Assert.Equal(3, rcode);
         Assert.Equal("err\n", message);
+        // More output than a pipe holds, waited for and not.
+        Thread run = new Thread(() => Host.RunCMD("/bin/sh", "-c \"head -c 200000 /dev/zero\"", true, true, ref message, ref rcode));
+        run.Start();
+        Assert.True(run.Join(20000));
+        Assert.Equal(200000, message.Length);
+        string done = Path.Combine(Path.GetTempPath(), "solrofen-" + Guid.NewGuid().ToString("N"));
+        Host.RunCMD("/bin/sh", "-c \"head -c 200000 /dev/zero; touch " + done + "\"", false, true, ref message, ref rcode);
+        for (int i = 0; i < 100 && !File.Exists(done); i++) Thread.Sleep(100);
+        Assert.True(File.Exists(done));
+        File.Delete(done);
         Host.RunCMD("/no/such/program", "", true, true, ref message, ref rcode);
         Assert.Equal(-1, rcode);
         Assert.False(Host.ProcessStart("/no/such/program"));
@@ -143,6 +154,7 @@ public class UtilsTests
         Assert.False(handler.IsGoodClipboardLoad("", Loopback.Point(Loopback.Head("/c?sid=p1"), out peer)));
         Assert.True(handler.IsGoodClipboardLoad("", Loopback.Point(Loopback.Head("/c?sid=p1&clr&cpk=" + cpk), out peer)));
         Assert.NotEqual(cpk, phone.ClipboardGUID);
+        Assert.False(handler.IsGoodClipboardLoad("", Loopback.Point(Loopback.Head("/c?sid=p1&cpk=" + Guid.Empty), out peer)));
 
         string list = handler.ClientsToString();
         Assert.Matches(@"^( ・(Player0|Monitor0):127\.0\.0\.1<BR>   - start at \d\d:\d\d:\d\d on PC\|Unknow by Unknow<BR><BR>){2}$", list);
