@@ -30,16 +30,16 @@ namespace Solrofen.Utils.Types
         /// <param name="path"></param>
         public static void Transfer(TcpClient client, string path)
         {
-            ICO png = new ICO();
-            png.TransferBinary(client, path, ICO.CONTENT_TYPE);
+            ICO ico = new ICO();
+            ico.TransferBinary(client, path, ICO.CONTENT_TYPE);
         }
         public static void TransferObject(TcpClient client, object data)
         {
-            ICO png = new ICO();
-            Icon inc = (Icon)data;
-            using (Bitmap bmp = inc.ToBitmap())
+            ICO ico = new ICO();
+            Icon icon = (Icon)data;
+            using (Bitmap bmp = icon.ToBitmap())
             {
-                png.TransferImage(client, bmp, ICO.CONTENT_TYPE);
+                ico.TransferImage(client, bmp, ICO.CONTENT_TYPE);
             }
         }
     }

@@ -103,7 +103,7 @@ namespace Solrofen.Utils.Types
             }
 
         }
-        protected void TransferImage(TcpClient client, Bitmap img, string ctttypes = "Content-Type: image/png;")
+        protected void TransferImage(TcpClient client, Bitmap img, string contents = "Content-Type: image/png;")
         {
             if (img == null)
             {
@@ -120,7 +120,7 @@ namespace Solrofen.Utils.Types
                     //HTTP Response Headerを送る
                     byte[] ar = ImageToByte(img);
                     sw.WriteLine("HTTP/1.1 200 OK");
-                    sw.WriteLine(ctttypes);
+                    sw.WriteLine(contents);
                     //HTTP Response Headerの終わりを示すために空行を送る。
                     sw.WriteLine();
                     ns.Write(ar, 0, ar.Length);
