@@ -271,19 +271,18 @@ namespace Solrofen.Utils
 
         public string ToJSONString()
         {
-            Entity e = this;
             using (MemoryStream ms = new MemoryStream())
             {
                 // The simple format writes the dictionary as a plain object {"key":"value"}
                 // instead of an array of Key/Value pairs. LoadAsJSON uses the same setting to read
                 // it back.
-                var ms1 = new DataContractJsonSerializerSettings
+                var settings = new DataContractJsonSerializerSettings
                 {
                     UseSimpleDictionaryFormat = true
                 };
 
-                DataContractJsonSerializer serializer = new DataContractJsonSerializer(e.GetType(), ms1);
-                serializer.WriteObject(ms, e);
+                DataContractJsonSerializer serializer = new DataContractJsonSerializer(this.GetType(), settings);
+                serializer.WriteObject(ms, this);
                 return Encoding.UTF8.GetString(ms.ToArray());
             }
         }
@@ -344,24 +343,24 @@ namespace Solrofen.Utils
         protected static Entity LoadAsXML(string path, Type type)
         {
             Entity entity = null;
-            StreamReader sw = null;
+            StreamReader sr = null;
             try
             {
                 XmlSerializer xmlSerializer = new XmlSerializer(type);
-                sw = new StreamReader(path, Encoding.UTF8);
-                entity = (Entity)xmlSerializer.Deserialize(sw);
-                sw.Close();
-                sw.Dispose();
-                sw = null;
+                sr = new StreamReader(path, Encoding.UTF8);
+                entity = (Entity)xmlSerializer.Deserialize(sr);
+                sr.Close();
+                sr.Dispose();
+                sr = null;
                 entity.ConvertToDictionary();
             }
             catch (Exception ex)
             {
-                if (sw != null)
+                if (sr != null)
                 {
-                    sw.Close();
-                    sw.Dispose();
-                    sw = null;
+                    sr.Close();
+                    sr.Dispose();
+                    sr = null;
                 }
                 throw ex;
             }
