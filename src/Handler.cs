@@ -249,7 +249,7 @@ namespace Solrofen.Utils
             if (this.Clients.ContainsKey(client.Sid))
                 this.Clients.Remove(client.Sid);
 
-            if ((int)client.Player < 50)
+            if (client.Player < ClientPoint.PlayerType.Monitor0)
             {
                 WSServer.MinusPlayer();
             }
