@@ -48,8 +48,7 @@ namespace Solrofen.Utils
                     {
                         random.GetBytes(buffer);
                     } while (buffer[0] >= 252);
-                    string ch = chars[buffer[0] % chars.Length].ToString();
-                    rs.Append(ch);
+                    rs.Append(chars[buffer[0] % chars.Length]);
                 }
             }
             return rs.ToString();

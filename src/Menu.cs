@@ -50,14 +50,14 @@ namespace Solrofen.Utils
             string result = "";
             for (int i = 0; i < MENU_MAX; i++)
             {
-                string ss = "";
+                string row = "";
                 foreach (MenuItem item in menu[i])
                 {
-                    ss += item.ToMenuItemString();
+                    row += item.ToMenuItemString();
                 }
-                if (ss != "")
+                if (row != "")
                 {
-                    result += ss + "#;#";
+                    result += row + "#;#";
                 }
             }
             return result;
