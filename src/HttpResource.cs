@@ -100,10 +100,10 @@ namespace Solrofen.Utils
         /// </summary>
         public static bool InHttpList(string path)
         {
-            string path1 = path.ToLower().Trim();
+            string lowerPath = path.ToLower().Trim();
             foreach (string key in HttpResource.HttpList.Keys)
             {
-                if (path1.EndsWith(key))
+                if (lowerPath.EndsWith(key))
                 {
                     return true;
                 }
